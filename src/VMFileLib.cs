@@ -149,68 +149,84 @@ internal partial class Module1
 
 	internal static unsafe ulong WritePoint(VMFileLib_Point* point, sbyte** ptr)
 	{
-		return Write(point, ptr);
+		ulong size = Write(point, ptr);
+		return size;
 	}
 
 	internal static unsafe bool ReadPoint(sbyte* ptr, VMFileLib_Point* point)
 	{
-		return Read(ptr, point);
+		bool ok = Read(ptr, point);
+		return ok;
 	}
 
 	internal static unsafe ulong WritePoint2D(VMFileLib_Point2D* point, sbyte** ptr)
 	{
-		return Write(point, ptr);
+		ulong size = Write(point, ptr);
+		return size;
 	}
 
 	internal static unsafe bool ReadPoint2D(sbyte* ptr, VMFileLib_Point2D* point)
 	{
-		return Read(ptr, point);
+		bool ok = Read(ptr, point);
+		return ok;
 	}
 
 	internal static unsafe ulong WriteIdxTriangle(VMFileLib_IdxTriangle* triangle, sbyte** ptr)
 	{
-		return Write(triangle, ptr);
+		ulong size = Write(triangle, ptr);
+		return size;
 	}
 
 	internal static unsafe bool ReadIdxTriangle(sbyte* ptr, VMFileLib_IdxTriangle* triangle)
 	{
-		return Read(ptr, triangle);
+		bool ok = Read(ptr, triangle);
+		return ok;
 	}
 
 	internal static unsafe ulong WriteTexBoard(VMFileLib_TexBoard* texboard, sbyte** ptr)
 	{
-		return Write(texboard, ptr);
+		ulong size = Write(texboard, ptr);
+		return size;
 	}
 
 	internal static unsafe bool ReadTexBoard(sbyte* ptr, VMFileLib_TexBoard* texboard)
 	{
-		return Read(ptr, texboard);
+		bool ok = Read(ptr, texboard);
+		return ok;
 	}
 
 	internal static unsafe ulong WriteColor(VMFileLib_Color* color, sbyte** ptr)
 	{
-		return Write(color, ptr);
+		ulong size = Write(color, ptr);
+		return size;
 	}
 
 	internal static unsafe bool ReadColor(sbyte* ptr, VMFileLib_Color* color)
 	{
-		return Read(ptr, color);
+		bool ok = Read(ptr, color);
+		return ok;
 	}
 
-	private static unsafe ulong Write<T>(T* record, sbyte** ptr) where T : unmanaged
+	internal static unsafe ulong Write<T>(T* record, sbyte** ptr) where T : unmanaged
 	{
 		Buffer.MemoryCopy(record, *ptr, sizeof(T), sizeof(T));
 		*ptr += sizeof(T);
-		return (ulong)sizeof(T);
+		ulong size = (ulong)sizeof(T);
+		return size;
 	}
 
-	private static unsafe bool Read<T>(sbyte* ptr, T* record) where T : unmanaged
+	internal static unsafe bool Read<T>(sbyte* ptr, T* record) where T : unmanaged
 	{
+		bool ok;
 		if (ptr == null || record == null)
 		{
-			return false;
+			ok = false;
 		}
-		Buffer.MemoryCopy(ptr, record, sizeof(T), sizeof(T));
-		return true;
+		else
+		{
+			Buffer.MemoryCopy(ptr, record, sizeof(T), sizeof(T));
+			ok = true;
+		}
+		return ok;
 	}
 }

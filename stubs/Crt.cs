@@ -6,7 +6,8 @@ internal partial class Module1
 {
 	internal static unsafe void* @new(ulong size)
 	{
-		return NativeMemory.Alloc((nuint)size);
+		void* block = NativeMemory.Alloc((nuint)size);
+		return block;
 	}
 
 	internal static unsafe void delete(void* block)
@@ -21,7 +22,8 @@ internal partial class Module1
 
 	internal static unsafe ulong wcslen(char* text)
 	{
-		return (ulong)MemoryMarshal.CreateReadOnlySpanFromNullTerminated(text).Length;
+		ulong length = (ulong)MemoryMarshal.CreateReadOnlySpanFromNullTerminated(text).Length;
+		return length;
 	}
 
 	internal static unsafe void wcscpy(char* destination, char* source)

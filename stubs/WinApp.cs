@@ -9,11 +9,13 @@ internal partial class Module1
 {
 	internal static unsafe int WinAppInitInstance(CWinApp* app)
 	{
-		return 1;
+		int result = 1;
+		return result;
 	}
 
 	internal static unsafe int WinAppExitInstance(CWinApp* app)
 	{
-		return app->exitCode;
+		int result = app->exitCode;
+		return result;
 	}
 }
