@@ -239,7 +239,7 @@ internal partial class Module1
 		// The record is 56 bytes and is zeroed right after allocation, so every pointer and count
 		// in it starts out null or zero.
 		VMFileLib_Info* info = (VMFileLib_Info*)@new(56ul);
-		memset((void*)info, 0, 56ul);
+		memset(info, 0, 56ul);
 		return info;
 	}
 
@@ -255,7 +255,7 @@ internal partial class Module1
 	{
 		// Only the board record is released here; it must come from VMFileLib_AllocTexBoard, since
 		// it is freed with the matching delete.
-		delete((void*)texboard);
+		delete(texboard);
 	}
 
 	internal static unsafe void VMFileLib_FreeAttribute(VMFileLib_Attribute* attribute)
@@ -263,7 +263,7 @@ internal partial class Module1
 		// The first field of the attribute holds a separately allocated block; it has to be
 		// released before the record itself, because the record is what holds that pointer.
 		delete(*(void**)attribute);
-		delete((void*)attribute);
+		delete(attribute);
 	}
 
 	/// <summary>

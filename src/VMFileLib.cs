@@ -69,82 +69,82 @@ internal partial class Module1
 {
 	internal static unsafe void VMFileLib_FreeTriangleMesh(VMFileLib_TriangleMesh* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreePipe(VMFileLib_Pipe* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeBuilding(VMFileLib_Building* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeFence(VMFileLib_Fence* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeText(VMFileLib_Text* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeMaterialArea(VMFileLib_MaterialArea* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeElementArea(VMFileLib_ElementArea* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeElementChain(VMFileLib_ElementChain* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeRoadLine(VMFileLib_RoadLine* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeDitch(VMFileLib_Ditch* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeAnimation(VMFileLib_Animation* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeMaterial(VMFileLib_Material* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeInfo(VMFileLib_Info* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeGroup(VMFileLib_Group* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeConfig(VMFileLib_Config* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe void VMFileLib_FreeAttributeType(VMFileLib_AttributeType* record)
 	{
-		delete((void*)record);
+		delete(record);
 	}
 
 	internal static unsafe ulong WritePoint(VMFileLib_Point* point, sbyte** ptr)
