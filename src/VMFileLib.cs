@@ -149,70 +149,59 @@ internal partial class Module1
 
 	internal static unsafe ulong WritePoint(VMFileLib_Point* point, sbyte** ptr)
 	{
-		ulong size = Write(point, ptr);
-		return size;
+		return Write(point, ptr);
 	}
 
 	internal static unsafe bool ReadPoint(sbyte* ptr, VMFileLib_Point* point)
 	{
-		bool ok = Read(ptr, point);
-		return ok;
+		return Read(ptr, point);
 	}
 
 	internal static unsafe ulong WritePoint2D(VMFileLib_Point2D* point, sbyte** ptr)
 	{
-		ulong size = Write(point, ptr);
-		return size;
+		return Write(point, ptr);
 	}
 
 	internal static unsafe bool ReadPoint2D(sbyte* ptr, VMFileLib_Point2D* point)
 	{
-		bool ok = Read(ptr, point);
-		return ok;
+		return Read(ptr, point);
 	}
 
 	internal static unsafe ulong WriteIdxTriangle(VMFileLib_IdxTriangle* triangle, sbyte** ptr)
 	{
-		ulong size = Write(triangle, ptr);
-		return size;
+		return Write(triangle, ptr);
 	}
 
 	internal static unsafe bool ReadIdxTriangle(sbyte* ptr, VMFileLib_IdxTriangle* triangle)
 	{
-		bool ok = Read(ptr, triangle);
-		return ok;
+		return Read(ptr, triangle);
 	}
 
 	internal static unsafe ulong WriteTexBoard(VMFileLib_TexBoard* texboard, sbyte** ptr)
 	{
-		ulong size = Write(texboard, ptr);
-		return size;
+		return Write(texboard, ptr);
 	}
 
 	internal static unsafe bool ReadTexBoard(sbyte* ptr, VMFileLib_TexBoard* texboard)
 	{
-		bool ok = Read(ptr, texboard);
-		return ok;
+		return Read(ptr, texboard);
 	}
 
 	internal static unsafe ulong WriteColor(VMFileLib_Color* color, sbyte** ptr)
 	{
-		ulong size = Write(color, ptr);
-		return size;
+		return Write(color, ptr);
 	}
 
 	internal static unsafe bool ReadColor(sbyte* ptr, VMFileLib_Color* color)
 	{
-		bool ok = Read(ptr, color);
-		return ok;
+		return Read(ptr, color);
 	}
 
 	internal static unsafe ulong Write<T>(T* record, sbyte** ptr) where T : unmanaged
 	{
 		Buffer.MemoryCopy(record, *ptr, sizeof(T), sizeof(T));
 		*ptr += sizeof(T);
-		ulong size = (ulong)sizeof(T);
-		return size;
+		return (ulong)sizeof(T);
 	}
 
 	internal static unsafe bool Read<T>(sbyte* ptr, T* record) where T : unmanaged

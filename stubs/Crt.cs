@@ -6,8 +6,7 @@ internal partial class Module1
 {
 	internal static unsafe void* @new(ulong size)
 	{
-		void* block = NativeMemory.Alloc((nuint)size);
-		return block;
+		return NativeMemory.Alloc((nuint)size);
 	}
 
 	internal static unsafe void delete(void* block)
@@ -22,8 +21,7 @@ internal partial class Module1
 
 	internal static unsafe ulong wcslen(char* text)
 	{
-		ulong length = (ulong)MemoryMarshal.CreateReadOnlySpanFromNullTerminated(text).Length;
-		return length;
+		return (ulong)MemoryMarshal.CreateReadOnlySpanFromNullTerminated(text).Length;
 	}
 
 	internal static unsafe void wcscpy(char* destination, char* source)

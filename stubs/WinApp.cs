@@ -9,13 +9,11 @@ internal partial class Module1
 {
 	internal static unsafe int WinAppInitInstance(CWinApp* app)
 	{
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int WinAppExitInstance(CWinApp* app)
 	{
-		int result = app->exitCode;
-		return result;
+		return app->exitCode;
 	}
 }
