@@ -29,14 +29,12 @@ internal partial class Module1
 	{
 		// The base application's result is ignored; startup is always reported as success (1).
 		WinAppInitInstance((CWinApp*)app);
-		int result = 1;
-		return result;
+		return 1;
 	}
 
 	internal static unsafe int PluginAppExitInstance(CPluginApp* app)
 	{
-		int result = WinAppExitInstance((CWinApp*)app);
-		return result;
+		return WinAppExitInstance((CWinApp*)app);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -272,8 +270,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe ulong VMFileLib_SerializePoint(VMFileLib_Point* point, sbyte** ptr)
 	{
-		ulong size = WritePoint(point, ptr);
-		return size;
+		return WritePoint(point, ptr);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -281,59 +278,50 @@ internal partial class Module1
 	{
 		// Returns whether the bytes at ptr could be read into the point; the point contents should
 		// not be trusted when this is false.
-		bool ok = ReadPoint(ptr, point);
-		return ok;
+		return ReadPoint(ptr, point);
 	}
 
 	internal static unsafe ulong VMFileLib_SerializePoint2D(VMFileLib_Point2D* point, sbyte** ptr)
 	{
-		ulong size = WritePoint2D(point, ptr);
-		return size;
+		return WritePoint2D(point, ptr);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VMFileLib_DeserializePoint2D(sbyte* ptr, VMFileLib_Point2D* point)
 	{
-		bool ok = ReadPoint2D(ptr, point);
-		return ok;
+		return ReadPoint2D(ptr, point);
 	}
 
 	internal static unsafe ulong VMFileLib_SerializeIdxTriangle(VMFileLib_IdxTriangle* triangle, sbyte** ptr)
 	{
-		ulong size = WriteIdxTriangle(triangle, ptr);
-		return size;
+		return WriteIdxTriangle(triangle, ptr);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VMFileLib_DeserializeIdxTriangle(sbyte* ptr, VMFileLib_IdxTriangle* triangle)
 	{
-		bool ok = ReadIdxTriangle(ptr, triangle);
-		return ok;
+		return ReadIdxTriangle(ptr, triangle);
 	}
 
 	internal static unsafe ulong VMFileLib_SerializeTexBoard(VMFileLib_TexBoard* texboard, sbyte** ptr)
 	{
-		ulong size = WriteTexBoard(texboard, ptr);
-		return size;
+		return WriteTexBoard(texboard, ptr);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VMFileLib_DeserializeTexBoard(sbyte* ptr, VMFileLib_TexBoard* texboard)
 	{
-		bool ok = ReadTexBoard(ptr, texboard);
-		return ok;
+		return ReadTexBoard(ptr, texboard);
 	}
 
 	internal static unsafe ulong VMFileLib_SerializeColor(VMFileLib_Color* color, sbyte** ptr)
 	{
-		ulong size = WriteColor(color, ptr);
-		return size;
+		return WriteColor(color, ptr);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VMFileLib_DeserializeColor(sbyte* ptr, VMFileLib_Color* color)
 	{
-		bool ok = ReadColor(ptr, color);
-		return ok;
+		return ReadColor(ptr, color);
 	}
 }
