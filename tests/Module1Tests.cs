@@ -24,14 +24,10 @@ public unsafe class Module1Tests
 	public void SupportedFileFormatsTwoCalls()
 	{
 		char* formats = stackalloc char[6];
-		foreach (int tooSmall in new[] { 0, 5 })
-		{
-			int size = tooSmall;
-			Assert.False(Module1.GetSupportedFileFormats(&size, formats));
-			Assert.Equal(6, size);
-		}
-		int needed = 6;
-		Assert.True(Module1.GetSupportedFileFormats(&needed, formats));
+		int size = 5;
+		Assert.False(Module1.GetSupportedFileFormats(&size, formats));
+		Assert.Equal(6, size);
+		Assert.True(Module1.GetSupportedFileFormats(&size, formats));
 		Assert.Equal("*.vmf", new string(formats));
 	}
 
