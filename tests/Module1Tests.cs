@@ -35,7 +35,7 @@ public unsafe class Module1Tests
 	public void RecordsSerializeAndReadBack()
 	{
 		VMFileLib_Info* info = Module1.VMFileLib_AllocInfo();
-		Assert.Equal(-1, new ReadOnlySpan<byte>(info, 56).IndexOfAnyExcept((byte)0));
+		Assert.Equal(-1, new ReadOnlySpan<byte>(info, sizeof(VMFileLib_Info)).IndexOfAnyExcept((byte)0));
 		Module1.FreeInfo(info);
 		VMFileLib_Point point = new VMFileLib_Point { x = 1, y = 2, z = 3 };
 		VMFileLib_Point2D point2D = new VMFileLib_Point2D { x = 4, y = 5 };
